@@ -18,6 +18,7 @@ public partial class AccountingApplication_AccountingApplicationList : System.We
 {
     QuasaLia.WADAL.Users.UserTransaction dalUserTrans = new QuasaLia.WADAL.Users.UserTransaction();
     QuasaLia.WADAL.Management.OperationalTransaction otDAL = new QuasaLia.WADAL.Management.OperationalTransaction();
+    QuasaLia.WADAL.Users.Message msgDAL = new QuasaLia.WADAL.Users.Message();
     Administrators adminDAL = new Administrators();
 
     protected void Page_Load(object sender, EventArgs e)
@@ -71,6 +72,7 @@ public partial class AccountingApplication_AccountingApplicationList : System.We
                     msgModel.MsgCategory = MessageCategory.Notify.ToString();
                     msgModel.Status = MessageStatus.Unread.ToString();
                     msgModel.To = model.UserID;
+                    msgDAL.Add(msgModel);
 
                     scope.Complete();
                 }
@@ -162,6 +164,7 @@ public partial class AccountingApplication_AccountingApplicationList : System.We
                     msgModel.MsgCategory = MessageCategory.Notify.ToString();
                     msgModel.Status = MessageStatus.Unread.ToString();
                     msgModel.To = model.UserID;
+                    msgDAL.Add(msgModel);
 
                     scope.Complete();
                 }

@@ -1,0 +1,7 @@
+namespace QuasaLia.WAModel.Management
+{
+    public class Administrator
+    {
+        public int ID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace QuasaLia.WAModel.Management
+{
+    public enum OperationType
+    {
+        Create
+    }
+}

@@ -1,0 +1,7 @@
+namespace QuasaLia.WAModel.Users
+{
+    public enum MessageCategory
+    {
+        Notify
+    }
+}

@@ -1,0 +1,8 @@
+namespace QuasaLia.WAModel.Users
+{
+    public enum UserTransactionCategory
+    {
+        Payment,
+        Return
+    }
+}

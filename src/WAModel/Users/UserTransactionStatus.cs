@@ -1,0 +1,9 @@
+namespace QuasaLia.WAModel.Users
+{
+    public enum UserTransactionStatus
+    {
+        Pending,
+        PersonalApproved,
+        Refused
+    }
+}
