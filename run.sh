@@ -22,6 +22,7 @@ http {
     server {
         listen 127.0.0.1:8080;
         root $ROOT;
+        charset utf-8;
         location / {
             fastcgi_pass 127.0.0.1:9000;
             include /etc/nginx/fastcgi_params;
